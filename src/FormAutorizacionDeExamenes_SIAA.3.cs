@@ -148,7 +148,7 @@ namespace AutorizacionDeExamenes_SIAA
 
                                     inscMat_RevTempErrorTableAdapter.Actualiza(materiaCandidata.clave_materia, ALUMNO.clave_unica, Convert.ToInt32(materiaRevalidada), materiaInscRevError.Rows[0]["clave_ciclo_escolar"].ToString(), materiaInscRevError.Rows[0]["periodo"].ToString(), Convert.ToInt32(materiaRevalidacionNormal));
                                     // Aquí se verifica si se pudo transferir la materia al SIAA/XDES; en caso de que haya sucedido la transferencia se obtienen los datos de esta materia y se prosigue sin problemas
-                                    var materia_NoTemporal = inscMat_RevTempTableAdapter.GetData(ALUMNO.clave_unica, materiaCandidata.clave_materia);
+                                    materia_NoTemporal = inscMat_RevTempTableAdapter.GetData(ALUMNO.clave_unica, materiaCandidata.clave_materia);
                                     if (materia_NoTemporal.Rows.Count > 0)
                                     {
                                         materias.Clear();
