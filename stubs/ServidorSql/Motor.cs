@@ -55,7 +55,7 @@ namespace ServidorSql
             foreach (string lote in Regex.Split(texto, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
             {
                 if (lote.Trim() == "") continue;
-                Match m = Regex.Match(lote, @"^\s*CREATE\s+PROC(?:EDURE)?\s+(?:dbo\.)?\[?(\w+)\]?(.*?)\bAS\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                Match m = Regex.Match(lote, @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROC(?:EDURE)?\s+(?:dbo\.)?\[?(\w+)\]?(.*?)\bAS\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
                 if (m.Success)
                 {
                     Procedimiento p = new Procedimiento { Cuerpo = m.Groups[3].Value };
