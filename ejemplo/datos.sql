@@ -32,5 +32,8 @@ INSERT INTO Kardex VALUES
 INSERT INTO AlumnosPagos VALUES ('C-1001', 123456, '2026-2027', 'S1', 101, NULL), ('T-2001', 123456, '2026-2027', 'S1', 202, 0),
     ('R-3001', 123456, '2026-2027', 'S1', 204, 0), ('R-3002', 123456, '2026-2027', 'S1', 204, 0),
     ('C-1002', 345678, '2026-2027', 'S1', 101, NULL), ('P-4001', 345678, '2026-2027', 'S1', 205, 0);
+-- inscritas en el ciclo actual (por eso no salen a regularización)
+INSERT INTO AlumnosPre_Inscripciones VALUES (123456, '2026-2027', 'S1', 1001, 1, '001', 2020, '001', '001'), (123456, '2026-2027', 'S1', 1002, 1, '001', 2020, '001', '001'),
+    (123456, '2026-2027', 'S1', 1003, 1, '001', 2020, '001', '001');
 -- derecho de pasantía autorizado a la alumna 345678
 INSERT INTO InscripcionxConsejoTecnico VALUES (345678, '2026-2027', 'S1', 12, 2002, 502, 7, '2026-11-30 10:00:00', 601, 'secretaria', '001', 2010, 2012);

@@ -849,6 +849,7 @@ namespace AutorizacionDeExamenes_SIAA
                 forma.ShowDialog();
                 forma.Dispose();
                 forma = null;
+                muestraListaAlumnos(TIPO_LISTA_MOSTRADA);
             }
         }
 

@@ -59,6 +59,7 @@ namespace AutorizacionDeExamenes_SIAA
             // There is no wrap-around, so at the first or last row the selection stays put.
             if (pos >= 0 && pos < dataGridViewExamenes.Rows.Count)
             {
+                dataGridViewExamenes.ClearSelection();
                 dataGridViewExamenes.Rows[pos].Selected = true;
                 dibujaPosicionTablaExamenes(pos);
             }
