@@ -109,7 +109,7 @@ namespace AutorizacionDeExamenes_SIAA
         /// <summary>
         /// Any exam type other than 3 uses the regularizaciones cycle. If a receipt is attached,
         /// the registration is undone first, and the permit form opens only when that succeeds. The
-        /// receipt is then re-attached against the freshly reloaded títulos list.
+        /// receipt is then re-attached against the freshly reloaded list of the subject's type.
         /// </summary>
         public string cargaPermiso_CambioSinodal(Materia materia)
         {
@@ -157,7 +157,7 @@ namespace AutorizacionDeExamenes_SIAA
                     // With a receipt, the re-registration result replaces RESPUESTA_PERMISO as the
                     // returned message. Any exception there returns "", which is not "Bien".
                     if (numero_recibo != "")
-                        mensaje = darDeAltaRegistros(actualiza_Tiulos(clave_materia), numero_recibo);
+                        mensaje = darDeAltaRegistros(actualiza_Tiulos(clave_materia, materia.clave_tipo_examen), numero_recibo);
                 }
                 catch
                 {
@@ -215,13 +215,16 @@ namespace AutorizacionDeExamenes_SIAA
         }
 
         /// <summary>
-        /// Always reloads the títulos list before searching. When no entry matches, the result is
-        /// the last entry examined, or a new empty Materia if MATERIAS is empty.
+        /// Reloads the list of the subject's exam type (3 títulos, 4 regularizaciones, otherwise
+        /// derechos de pasantía) before searching. When no entry matches, the result is the last
+        /// entry examined, or a new empty Materia if MATERIAS is empty.
         /// </summary>
-        Materia actualiza_Tiulos(decimal clave_materia)
+        Materia actualiza_Tiulos(decimal clave_materia, decimal clave_tipo_examen)
         {
             Materia materia = new Materia();
-            cargaTitulos();
+            if (clave_tipo_examen == 3) cargaTitulos();
+            else if (clave_tipo_examen == 4) cargaRegularizaciones();
+            else cargaDerechosDePasantia();
             for (int i = 0; i < MATERIAS.Count; i++)
             {
                 materia = (Materia)MATERIAS[i];
@@ -285,7 +288,7 @@ namespace AutorizacionDeExamenes_SIAA
                 {
                     mensaje = darDeBajaRegistro(materia);
                     if (mensaje == "Bien")
-                        mensaje = darDeAltaRegistros(actualiza_Tiulos(clave_materia), recibo);
+                        mensaje = darDeAltaRegistros(actualiza_Tiulos(clave_materia, materia.clave_tipo_examen), recibo);
                 }
             }
             catch

@@ -73,7 +73,7 @@ namespace Pruebas
                 else if (f is FormCargaPermiso && ATIENDE_PERMISO != null)
                 {
                     atendidos.Add(f);
-                    ATIENDE_PERMISO((FormCargaPermiso)f);
+                    f.BeginInvoke(ATIENDE_PERMISO, f);
                 }
                 else if (f.GetType().Name == "MessageBoxForm")
                 {
