@@ -150,6 +150,18 @@ namespace Pruebas
             return lista.Cast<FormAutorizacionDeExamenes_SIAA.Materia>().First(m => m.clave == clave);
         }
 
+        //agrega al alumno 123456 materias optativas reprobadas ("OPTATIVA 0", "OPTATIVA 1"...) con la fecha de acta que se indique
+        protected void AgregaReprobadas(int cuantas, Func<int, DateTime> fecha_acta)
+        {
+            for (int i = 0; i < cuantas; i++)
+            {
+                Ejecuta("INSERT INTO Materias VALUES (@m, @n, 0, '2:00', NULL)", "@m", 3001 + i, "@n", "OPTATIVA " + i);
+                Ejecuta("INSERT INTO MateriasxPlanEstudio VALUES (2020, @m, '001', '2', 1, 0)", "@m", 3001 + i);
+                Ejecuta("INSERT INTO Kardex VALUES (@id, 123456, '2025-2026', 'S1', @m, NULL, 1, '5', 'R', 501, 1, 1, @fecha, NULL, 4, NULL, NULL, NULL, 2020, '001', 2020)",
+                        "@id", 20 + i, "@m", 3001 + i, "@fecha", fecha_acta(i));
+            }
+        }
+
         protected DataTable Consulta(string sql, params object[] pares)
         {
             DataTable tabla = new DataTable();

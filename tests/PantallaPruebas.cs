@@ -153,13 +153,7 @@ namespace Pruebas
         [Fact]
         public void Flechas_MuevenLaListaLargaYSalirCierra()
         {
-            for (int i = 0; i < 4; i++)
-            {
-                Ejecuta("INSERT INTO Materias VALUES (@m, @n, 0, '2:00', NULL)", "@m", 3001 + i, "@n", "OPTATIVA " + i);
-                Ejecuta("INSERT INTO MateriasxPlanEstudio VALUES (2020, @m, '001', '2', 1, 0)", "@m", 3001 + i);
-                Ejecuta("INSERT INTO Kardex VALUES (@id, 123456, '2024-2025', 'S1', @m, NULL, 1, '5', 'R', 501, 1, 1, '2024-12-01', NULL, 4, NULL, NULL, NULL, 2020, '001', 2020)",
-                        "@id", 20 + i, "@m", 3001 + i);
-            }
+            AgregaReprobadas(4, i => new DateTime(2024, 12, 1));
             FormAutorizacionDeExamenes_SIAA f = AbrePantalla(123456, 4);
             DataGridView lista = Campo<DataGridView>(f, "dataGridViewExamenes");
             Assert.Equal(7, lista.Rows.Count);

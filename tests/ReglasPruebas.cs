@@ -64,13 +64,7 @@ namespace Pruebas
         [Fact]
         public void EsperaDe60Dias_DesdeLaUltimaReprobada()
         {
-            for (int i = 0; i < 2; i++)
-            {
-                Ejecuta("INSERT INTO Materias VALUES (@m, @n, 0, '2:00', NULL)", "@m", 3001 + i, "@n", "OPTATIVA " + i);
-                Ejecuta("INSERT INTO MateriasxPlanEstudio VALUES (2020, @m, '001', '2', 1, 0)", "@m", 3001 + i);
-                Ejecuta("INSERT INTO Kardex VALUES (@id, 123456, '2026-2027', 'S1', @m, NULL, 1, '5', 'R', 501, 1, 1, @fecha, NULL, 4, NULL, NULL, NULL, 2020, '001', 2020)",
-                        "@id", 20 + i, "@m", 3001 + i, "@fecha", DateTime.Now.Date.AddDays(i == 0 ? -59 : -60));
-            }
+            AgregaReprobadas(2, i => DateTime.Now.Date.AddDays(i == 0 ? -59 : -60));
 
             FormAutorizacionDeExamenes_SIAA f = AbrePantalla(123456, 4);
 
