@@ -177,7 +177,7 @@ namespace Pruebas
         }
 
         [Fact]
-        public void QuitaPermiso_LoBorraSinReciboYLoRechazaConRecibo()
+        public void QuitaPermiso_LoBorraYLoRechazaConReciboOOrdenDePago()
         {
             Ejecuta("INSERT INTO InscripcionxConsejoTecnico VALUES (123456, '2026-2027', 'S1', 12, 1004, 502, 6, '2026-12-01', 601, 'x', '001', 2020, 2020)");
             FormAutorizacionDeExamenes_SIAA f = AbrePantalla(123456, 4);
@@ -189,6 +189,12 @@ namespace Pruebas
             Assert.Equal(1, Cuenta("InscripcionxConsejoTecnico WHERE clave_unica = 123456"));
 
             fisica.no_recibo = "";
+            Ejecuta("INSERT INTO GruposExamenes VALUES (502, 1004, '003', '2026-2027', 'S1', 12, 1, 4, '001', 0, 2020, '000', NULL, 'OP-9')");
+            Ejecuta("INSERT INTO AlumnosExamenes VALUES (123456, 1004, '003', '2026-2027', 'S1', 12, NULL, 502, 4, '001', 0, 4, 2020, '000', 2020)");
+            Assert.Equal("ERROR: Los datos de esta materia no se pueden modificar porque la orden de pago al profesor ya fue emitida", f.quitaPermiso(fisica));
+            Assert.Equal(1, Cuenta("InscripcionxConsejoTecnico WHERE clave_unica = 123456"));
+
+            Ejecuta("DELETE FROM AlumnosExamenes");
             Assert.Equal("Bien", f.quitaPermiso(fisica));
             Assert.Equal(0, Cuenta("InscripcionxConsejoTecnico WHERE clave_unica = 123456"));
         }

@@ -73,6 +73,17 @@ namespace Pruebas
         }
 
         [Fact]
+        public void MaximoDeRegularizacionesDeLaCarrera_NoImpideCargarLaLista()
+        {
+            Ejecuta("UPDATE PlanesEstudios SET Regularizaciones_plan = 2");
+
+            FormAutorizacionDeExamenes_SIAA f = AbrePantalla(123456, 4);
+
+            Assert.Equal(3, Renglones(f).Count);
+            Assert.Equal(FormAutorizacionDeExamenes_SIAA.Respuesta.MateriasCargadas, Campo<FormAutorizacionDeExamenes_SIAA.Respuesta>(f, "RESPUESTA_AL_CARGAR_EXAMENES"));
+        }
+
+        [Fact]
         public void UnificarColumnasConET_ETGanaYLuegoTituloExtraYFO()
         {
             DataTable t = new DataTable();
