@@ -36,7 +36,7 @@ namespace ServidorSql
                     {
                         case 0x12: EnviaPreinicio(); break;
                         case 0x10: EnviaInicioDeSesion(); break;
-                        case 0x01: Responde(false, () => motor.Ejecuta(Encoding.Unicode.GetString(datos, SaltaCabeceras(datos), datos.Length - SaltaCabeceras(datos)), new Dictionary<string, object>())); break;
+                        case 0x01: Responde(false, () => EjecutaLote(datos)); break;
                         case 0x03: Responde(true, () => EjecutaRpc(datos)); break;
                         default: Envia(Fin(0xFD, tipo == 0x06 ? 0x20 : 0x00, 0, 0)); break; // atención u otras peticiones
                     }
@@ -202,16 +202,10 @@ namespace ServidorSql
                     w.Write(Fin(0xFE, 0, 0, 0));
                 }
             }
-            catch (ErrorSql e)
-            {
-                m.SetLength(0);
-                EscribeError(w, e.Numero, e.Message);
-                w.Write(Fin(rpc ? (byte)0xFE : (byte)0xFD, 0x02, 0, 0));
-            }
             catch (Exception e)
             {
                 m.SetLength(0);
-                EscribeError(w, 50000, e.Message);
+                EscribeError(w, e is ErrorSql ? ((ErrorSql)e).Numero : 50000, e.Message);
                 w.Write(Fin(rpc ? (byte)0xFE : (byte)0xFD, 0x02, 0, 0));
             }
             w.Flush();
@@ -301,6 +295,13 @@ namespace ServidorSql
                     w.Write(b);
                     break;
             }
+        }
+
+        // lote SQL: el texto en UTF-16 después de las cabeceras
+        private Respuesta EjecutaLote(byte[] d)
+        {
+            int p = SaltaCabeceras(d);
+            return motor.Ejecuta(Encoding.Unicode.GetString(d, p, d.Length - p), new Dictionary<string, object>());
         }
 
         // RPC: sp_executesql (id 10 o por nombre) o un procedimiento de los scripts, con sus parámetros
