@@ -19,9 +19,9 @@ namespace AutorizacionDeExamenes_SIAA
             TIPO_LISTA_MOSTRADA = tipo_lista;
 
             ArrayList lista_materias = new ArrayList();
-            // Only type 3 uses the title list. Every other type, including 5, displays
-            // MATERIAS_REGULARIZACIONES.
-            lista_materias = TIPO_LISTA_MOSTRADA == 3 ? MATERIAS_TITULOS : MATERIAS_REGULARIZACIONES;
+            // Type 3 uses the title list and type 5 the derechos de pasantia list. Every other
+            // type displays MATERIAS_REGULARIZACIONES.
+            lista_materias = TIPO_LISTA_MOSTRADA == 3 ? MATERIAS_TITULOS : TIPO_LISTA_MOSTRADA == 5 ? MATERIAS_DERECHOS_PASANTIA : MATERIAS_REGULARIZACIONES;
             if (TIPO_LISTA_MOSTRADA == 3) labelTitulos.Visible = true;
             else if (TIPO_LISTA_MOSTRADA == 4) labelRegus.Visible = true;
 

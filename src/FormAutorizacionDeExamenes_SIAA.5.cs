@@ -759,7 +759,7 @@ namespace AutorizacionDeExamenes_SIAA
                 // The selected grid row index is used directly as an index into the list, so the
                 // grid must show that list in the same order.
                 ArrayList aux = TIPO_LISTA_MOSTRADA == 3 ?
-                                                                MATERIAS_TITULOS : MATERIAS_REGULARIZACIONES;
+                                                                MATERIAS_TITULOS : TIPO_LISTA_MOSTRADA == 5 ? MATERIAS_DERECHOS_PASANTIA : MATERIAS_REGULARIZACIONES;
                 Materia materia = (Materia)aux[fila];
                 if (validaMateria(materia))
                 {
@@ -834,8 +834,8 @@ namespace AutorizacionDeExamenes_SIAA
             string mensaje = darDeBajaRegistro(MATERIA_BAJA);
             if (mensaje == "Bien")
             {
-                // Only títulos (3) and regularizaciones (4) are reloaded; any other list is
-                // redisplayed as it is.
+                // Títulos (3), regularizaciones (4) and derechos de pasantia (5) are reloaded; any
+                // other list is redisplayed as it is.
                 if (TIPO_LISTA_MOSTRADA == 3)
                 {
                     cargaTitulos();
@@ -843,6 +843,10 @@ namespace AutorizacionDeExamenes_SIAA
                 else if (TIPO_LISTA_MOSTRADA == 4)
                 {
                     cargaRegularizaciones();
+                }
+                else if (TIPO_LISTA_MOSTRADA == 5)
+                {
+                    cargaDerechosDePasantia();
                 }
                 muestraListaAlumnos(TIPO_LISTA_MOSTRADA);
             }

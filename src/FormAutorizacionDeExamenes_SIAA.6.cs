@@ -27,6 +27,8 @@ namespace AutorizacionDeExamenes_SIAA
                     cargaTitulos();
                 else if (TIPO_LISTA_MOSTRADA == 4)
                     cargaRegularizaciones();
+                else if (TIPO_LISTA_MOSTRADA == 5)
+                    cargaDerechosDePasantia();
                 muestraListaAlumnos(TIPO_LISTA_MOSTRADA);
             }
             else

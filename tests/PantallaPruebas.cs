@@ -31,18 +31,28 @@ namespace Pruebas
         }
 
         [Fact]
-        public void DerechosDePasantia_LlenaMATERIAS()
+        public void ListaDeDerechosDePasantia_CapturaSoloConPermiso()
         {
             FormAutorizacionDeExamenes_SIAA f = new FormAutorizacionDeExamenes_SIAA(CADENA, 345678);
+            f.Show();
             f.asignaCicloEscolarPasantias("2026-2027", "S1");
             f.asignaPeriodoPasantias(12);
+            f.muestraExamenes(5);
+            Espera(() => Cargada(f));
+            Assert.Equal(new[] { "COMPILADORES|PEDRO RAMIREZ DIAZ|", "REDES||", "ETICA PROFESIONAL||" }, Renglones(f));
+            Assert.Equal("1 recibo disponible", Disponibles(f));
 
-            Assert.Equal(FormAutorizacionDeExamenes_SIAA.Respuesta.MateriasCargadas, f.cargaDerechosDePasantia());
+            OprimeCaptura(f, "REDES");
+            Assert.StartsWith("ERROR \r\nEsta materia sólo la puedes presentar como  Derecho de Pasantía.", MENSAJES.Single());
+            Assert.Equal(0, Cuenta("AlumnosExamenes"));
 
-            var materias = f.MATERIAS.Cast<FormAutorizacionDeExamenes_SIAA.Materia>().ToList();
-            Assert.Equal(new decimal[] { 2002, 2001, 2003 }, materias.Select(m => m.clave));
-            Assert.Equal(FormAutorizacionDeExamenes_SIAA.TipoPermiso.DerechoPasantia, materias[0].permiso);
-            Assert.All(materias.Skip(1), m => Assert.Equal(FormAutorizacionDeExamenes_SIAA.TipoPermiso.Ninguno, m.permiso));
+            OprimeCaptura(f, "COMPILADORES");
+            Assert.Contains("COMPILADORES|PEDRO RAMIREZ DIAZ|P-4001", Renglones(f));
+            Assert.Equal("0 recibos disponibles", Disponibles(f));
+            Assert.Equal(1, Cuenta("AlumnosExamenes WHERE clave_unica = 345678 AND clave_materia = 2002 AND no_recibo = 'P-4001' AND clave_tipo_examen = 5"));
+            Assert.Equal(1, Cuenta("GruposExamenes WHERE clave_materia = 2002 AND clave_tipo_examen = 5 AND alumnos_inscritos = 1"));
+            Assert.Equal(1, Cuenta("AlumnosPagos WHERE numero_recibo = 'P-4001' AND recibo_usado = 1"));
+            Assert.Single(MENSAJES);
         }
 
         [Fact]
@@ -113,11 +123,6 @@ namespace Pruebas
             Ejecuta("DELETE FROM AlumnosPagos WHERE clave_pago = 204");
             f.cargaRegularizaciones();
             Assert.Equal("ERROR: Falta pagar el examen.", f.capturaNoDeRecibo(MateriaDeLista(f.MATERIAS_REGULARIZACIONES, 1004)));
-
-            // una materia de derecho de pasantía sin permiso no se puede solicitar
-            FormAutorizacionDeExamenes_SIAA.Materia pasantia = new FormAutorizacionDeExamenes_SIAA.Materia { clave_tipo_examen = 5, permiso = FormAutorizacionDeExamenes_SIAA.TipoPermiso.Ninguno };
-            Assert.False((bool)Llama(f, "validaMateria", pasantia));
-            Assert.StartsWith("ERROR \r\nEsta materia sólo la puedes presentar como  Derecho de Pasantía.", MENSAJES.Last());
         }
 
         [Fact]
