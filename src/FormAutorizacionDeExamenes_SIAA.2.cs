@@ -328,7 +328,7 @@ namespace AutorizacionDeExamenes_SIAA
         {
             Respuesta v_valida = validaAlumno(tipo_examen);
 
-            if (v_valida == Respuesta.AlumnoValidado || v_valida == Respuesta.SeTerminaronLosRegus_AlumnoValido)
+            if (v_valida == Respuesta.AlumnoValidado)
             {
                 obtenListaDeRecibosPagados(tipo_examen);
 

@@ -417,7 +417,7 @@ namespace AutorizacionDeExamenes_SIAA
                         // Modality 2 is inserted only when absent; an existing row is left
                         // unchanged.
                         DataTable egr=permisoDeMateriaCondicionadaTableAdapter.GetData( clave_ciclo_escolar, clave_materia_aux, ALUMNO.clave_unica, periodo, ALUMNO.clave_carrera, Convert.ToInt32(ALUMNO.clave_plan_estudios), ALUMNO.generacion);
-                        if (egr.Rows.Count < 1) permisoDeMateriaCondicionadaTableAdapter.Insertar(ALUMNO.clave_unica, materia.clave, clave_ciclo_escolar, periodo, materia.clave_tipo_autorizacion, mes,
+                        if (egr.Rows.Count < 1) permisoDeMateriaCondicionadaTableAdapter.Insertar(ALUMNO.clave_unica, clave_materia_aux, clave_ciclo_escolar, periodo, materia.clave_tipo_autorizacion, mes,
                                     ALUMNO.clave_carrera, Convert.ToInt32(ALUMNO.clave_plan_estudios), ALUMNO.generacion);
                     }
                     DataTable grupo = buscaGrupoTableAdapter.GetData(clave_ciclo_escolar, periodo, mes, materia.rpe_profesor, clave_materia_aux,clave_carrera_grupo, materia.clave_tipo_examen, clave_grupo);
@@ -440,7 +440,7 @@ namespace AutorizacionDeExamenes_SIAA
                     {
                         if(clave_grupo_examen != "") buscaGrupoTableAdapter.Quita(clave_ciclo_escolar, periodo, mes, materia.clave_tipo_examen, materia.rpe_profesor, clave_materia_aux, clave_grupo,clave_grupo_examen);
                         // The next group number is taken after the empty group is removed.
-                        clave_grupo_examen = obtenGrupoSiguiente(materia.clave_tipo_examen, materia.clave, clave_ciclo_escolar, periodo, mes);
+                        clave_grupo_examen = obtenGrupoSiguiente(materia.clave_tipo_examen, clave_materia_aux, clave_ciclo_escolar, periodo, mes);
                         // Both the new-group path and the existing-group path refuse changes once
                         // the professor's payment order exists.
                         string mensaje_modificacion=validaModificacion(clave_materia_aux, clave_grupo_examen, materia, clave_ciclo_escolar, periodo, mes);
@@ -643,8 +643,13 @@ namespace AutorizacionDeExamenes_SIAA
             string clave_ciclo_escolar="";
             string periodo="";
             decimal mes=0;
-            // Exam type 3 matches neither branch, so its cycle values stay empty.
-            if (materia.clave_tipo_examen == 4)// == REGULARIZACION) //EXAMENES
+            if (materia.clave_tipo_examen == 3)// == TITULO)
+            {
+                clave_ciclo_escolar = CICLO_TITULOS.clave_ciclo_escolar;
+                periodo = CICLO_TITULOS.periodo;
+                mes = CICLO_TITULOS.mes;
+            }
+            else if (materia.clave_tipo_examen == 4)// == REGULARIZACION) //EXAMENES
             {
                 clave_ciclo_escolar = CICLO_REGUS.clave_ciclo_escolar;
                 periodo = CICLO_REGUS.periodo;

@@ -216,8 +216,8 @@ namespace AutorizacionDeExamenes_SIAA
 
         /// <summary>
         /// Reloads the list of the subject's exam type (3 títulos, 4 regularizaciones, otherwise
-        /// derechos de pasantía) before searching. When no entry matches, the result is the last
-        /// entry examined, or a new empty Materia if MATERIAS is empty.
+        /// derechos de pasantía) before searching. When no entry matches, the result is a new
+        /// empty Materia.
         /// </summary>
         Materia actualiza_Tiulos(decimal clave_materia, decimal clave_tipo_examen)
         {
@@ -231,7 +231,7 @@ namespace AutorizacionDeExamenes_SIAA
                 if (materia.clave == clave_materia)
                     return materia;
             }
-            return materia;
+            return new Materia();
         }
 
         public string eliminaPermisoMateria(Materia materia)
@@ -982,6 +982,7 @@ namespace AutorizacionDeExamenes_SIAA
                             // " ,A ,B ~,C" and then " ,A ,B  y C".
                             revalidadas = revalidadas.Insert(revalidadas.LastIndexOf(','), "~");
                             revalidadas = revalidadas.Replace("~,", " y ");
+                            mensaje = "\r\nEsta materia está revalidada con " + materia.nombre_revalidada + revalidadas + ".";
                         }
                     }
                 }

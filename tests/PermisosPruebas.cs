@@ -197,6 +197,12 @@ namespace Pruebas
             Ejecuta("DELETE FROM AlumnosExamenes");
             Assert.Equal("Bien", f.quitaPermiso(fisica));
             Assert.Equal(0, Cuenta("InscripcionxConsejoTecnico WHERE clave_unica = 123456"));
+
+            //a título el permiso está en el ciclo de títulos
+            Ejecuta("INSERT INTO InscripcionxConsejoTecnico VALUES (123456, '2026-2027', 'S1', 12, 1001, 502, 4, '2026-12-01', 601, 'x', '001', 2020, 2020)");
+            f = AbrePantalla(123456, 3);
+            Assert.Equal("Bien", f.quitaPermiso(MateriaDeLista(f.MATERIAS_TITULOS, 1001)));
+            Assert.Equal(0, Cuenta("InscripcionxConsejoTecnico WHERE clave_unica = 123456"));
         }
 
         [Fact]
@@ -211,6 +217,22 @@ namespace Pruebas
 
             Assert.Equal("ERROR: Los datos de esta materia no se pueden modificar porque la orden de pago al profesor ya fue emitida", respuesta);
             Assert.Equal(1, Cuenta("AlumnosExamenes WHERE clave_materia = 1004 AND no_recibo = 'R-3001'"));
+        }
+
+        [Fact]
+        public void EliminaPermisoMateria_SiLaMateriaYaNoSaleElReciboNoPasaAOtra()
+        {
+            Ejecuta("INSERT INTO InscripcionxConsejoTecnico VALUES (123456, '2026-2027', 'S1', 12, 1001, 501, 5, '2026-12-01', 601, 'x', '001', 2020, 2020)");
+            FormAutorizacionDeExamenes_SIAA f = AbrePantalla(123456, 4);
+            OprimeCaptura(f, "CALCULO DIFERENCIAL");
+            Assert.Equal(1, Cuenta("AlumnosExamenes WHERE clave_materia = 1001 AND no_recibo = 'R-3001'"));
+
+            f.eliminaPermisoMateria(MateriaDeLista(f.MATERIAS_REGULARIZACIONES, 1001));
+
+            Assert.Equal(0, Cuenta("InscripcionxConsejoTecnico WHERE clave_unica = 123456"));
+            Assert.Equal(0, Cuenta("AlumnosExamenes"));
+            Assert.Equal(0, Cuenta("GruposExamenes"));
+            Assert.Equal(1, Cuenta("AlumnosPagos WHERE numero_recibo = 'R-3001' AND recibo_usado = 0"));
         }
     }
 }

@@ -47,6 +47,26 @@ namespace Pruebas
         }
 
         [Fact]
+        public void MateriaCondicionadaRevalidada_SeRegistraBajoLaClaveRevalidada()
+        {
+            // BASES DE DATOS se presenta como ALGEBRA LINEAL (revalidación normal en modalidad condicionada)
+            Ejecuta("UPDATE Kardex SET id_tipo_modalidad = 5 WHERE id = 8");
+            Ejecuta("INSERT INTO RevalidacionesNormales VALUES (123456, 1006, 1002, 2, 2, '2025-2026', 'S2')");
+            Ejecuta("INSERT INTO GruposExamenes VALUES (501, 1002, '005', '2026-2027', 'S1', 12, 1, 4, '001', 0, 2020, '000', NULL, NULL)");
+            FormAutorizacionDeExamenes_SIAA f = AbrePantalla(123456, 4);
+
+            // captura el recibo, lo quita y lo vuelve a capturar
+            OprimeCaptura(f, "ALGEBRA LINEAL");
+            OprimeCaptura(f, "ALGEBRA LINEAL");
+            OprimeCaptura(f, "ALGEBRA LINEAL");
+
+            Assert.Equal("ALGEBRA LINEAL|PEDRO RAMIREZ DIAZ|R-3001", Renglones(f)[0]);
+            Assert.Equal(1, Cuenta("AlumnosExamenes WHERE clave_materia = 1002 AND clave_grupo_examen = '006' AND no_recibo = 'R-3001'"));
+            Assert.Equal(1, Cuenta("PermisoMateriasCondicionadas WHERE clave_materia = 1002"));
+            Assert.Equal(1, Cuenta("PermisoMateriasCondicionadas"));
+        }
+
+        [Fact]
         public void QuitarReciboDeGrupoConVariosAlumnos_SoloBajaLaCuenta()
         {
             Ejecuta("INSERT INTO GruposExamenes VALUES (502, 1006, '004', '2026-2027', 'S1', 12, 1, 4, '001', 0, 2020, '000', NULL, NULL)");
@@ -73,14 +93,17 @@ namespace Pruebas
         }
 
         [Fact]
-        public void MaximoDeRegularizacionesDeLaCarrera_NoImpideCargarLaLista()
+        public void MaximoDeRegularizacionesDeLaCarrera_CargaLaListaPeroPidePermisoEspecial()
         {
             Ejecuta("UPDATE PlanesEstudios SET Regularizaciones_plan = 2");
 
             FormAutorizacionDeExamenes_SIAA f = AbrePantalla(123456, 4);
 
             Assert.Equal(3, Renglones(f).Count);
-            Assert.Equal(FormAutorizacionDeExamenes_SIAA.Respuesta.MateriasCargadas, Campo<FormAutorizacionDeExamenes_SIAA.Respuesta>(f, "RESPUESTA_AL_CARGAR_EXAMENES"));
+            Assert.Equal(FormAutorizacionDeExamenes_SIAA.Respuesta.SeTerminaronLosRegus_MateriasCargadas, Campo<FormAutorizacionDeExamenes_SIAA.Respuesta>(f, "RESPUESTA_AL_CARGAR_EXAMENES"));
+            OprimeCaptura(f, "BASES DE DATOS");
+            Assert.Equal(new[] { "ERROR \r\nHaz agotado el número de exámenes a regularización disponibles en tu carrera.\r\nPara poder presentar esta materia debes tramitar un permiso especial." }, MENSAJES);
+            Assert.Equal(0, Cuenta("AlumnosExamenes"));
         }
 
         [Fact]
