@@ -74,7 +74,7 @@ namespace AutorizacionDeExamenes_SIAA
                 ALUMNO.clave_carrera = datos.Rows[0]["clave_carrera"].ToString();
                 ALUMNO.nombre_carrera = datos.Rows[0]["nombre_carrera"].ToString();
                 ALUMNO.clave_plan_estudios = datos.Rows[0]["clave_plan_estudios"].ToString();
-                ALUMNO.generacion =(decimal) Convert.ToInt32(datos.Rows[0]["generacion"].ToString());
+                ALUMNO.generacion = Convert.ToInt32(datos.Rows[0]["generacion"].ToString());
                 // These limits are form-wide and are overwritten from each student's row. They
                 // must be set before the make-up count check further down.
                 CTE_N_MAX_REGUS_POR_MATERIA =Convert.ToInt32(datos.Rows[0]["Regularizacion_materia"].ToString());
@@ -148,7 +148,7 @@ namespace AutorizacionDeExamenes_SIAA
                 for (int i = 0; i < materias.Rows.Count; i++)
                 {
                     Materia nueva = new Materia();
-                    nueva.clave = (decimal)Convert.ToInt32(materias.Rows[i]["clave_materia"].ToString());
+                    nueva.clave = Convert.ToInt32(materias.Rows[i]["clave_materia"].ToString());
                     nueva.nombre = materias.Rows[i]["nombre"].ToString();
                     // Only "0", "FALSE" or "FALSO" mean not common. Any other value, including an
                     // empty one, counts as common.
@@ -169,10 +169,10 @@ namespace AutorizacionDeExamenes_SIAA
                         nueva.clave_tipo_examen = 4;
                         nueva.permiso = TipoPermiso.Regularizacion_CambioSinodal;
                     }
-                    nueva.rpe_profesor = (decimal)Convert.ToInt32(materias.Rows[i]["rpe_profesor_autorizado"].ToString());
+                    nueva.rpe_profesor = Convert.ToInt32(materias.Rows[i]["rpe_profesor_autorizado"].ToString());
                     nueva.nombre_profesor = materias.Rows[i]["nombre_profesor"].ToString();
                     nueva.abreviatura = materias.Rows[i]["abreviatura"].ToString();
-                    nueva.rpe_autorizo_permiso = (decimal)Convert.ToInt32(materias.Rows[i]["rpe_autorizo"].ToString());
+                    nueva.rpe_autorizo_permiso = Convert.ToInt32(materias.Rows[i]["rpe_autorizo"].ToString());
                     nueva.nombre_autorizo_permiso = materias.Rows[i]["nombre_autorizo"].ToString();
                     nueva.abreviatura_autorizo = materias.Rows[i]["abreviatura_autorizo"].ToString();
                     nueva.fecha_autorizo = materias.Rows[i]["fecha_autorizacion"].ToString();
@@ -186,20 +186,20 @@ namespace AutorizacionDeExamenes_SIAA
                         // The "REVALIDACION:" prefix is a marker. obtenDatosRevalidacion strips it
                         // and skips its own modality lookup when it sees it.
                         nueva.id_tipo_modalidad = "REVALIDACION:" + revalidaciones_temporales.Rows[0]["id_tipo_modalidad"].ToString(); //2, 5, 6
-                        nueva.clave_revalidada_temporal = (decimal)Convert.ToInt32(revalidaciones_temporales.Rows[0]["clave_materia_inscribir"].ToString());
-                        nueva.clave_tipo_autorizacion = (decimal)Convert.ToInt32(revalidaciones_temporales.Rows[0]["clave_tipo_autorizacion"].ToString());
+                        nueva.clave_revalidada_temporal = Convert.ToInt32(revalidaciones_temporales.Rows[0]["clave_materia_inscribir"].ToString());
+                        nueva.clave_tipo_autorizacion = Convert.ToInt32(revalidaciones_temporales.Rows[0]["clave_tipo_autorizacion"].ToString());
                     }
                     else
                     {
                         // An empty modality column defaults to 5 for the normal-revalidation
                         // lookup.
-                        decimal id_tipo_modalidad = materias.Rows[i]["id_tipo_modalidad"].ToString().Trim() == "" ? 5 : (decimal)Convert.ToInt32(materias.Rows[i]["id_tipo_modalidad"].ToString().Trim()); //Tienes que poner número de la especialización
+                        decimal id_tipo_modalidad = materias.Rows[i]["id_tipo_modalidad"].ToString().Trim() == "" ? 5 : Convert.ToInt32(materias.Rows[i]["id_tipo_modalidad"].ToString().Trim()); //Tienes que poner número de la especialización
                         DataTable revalidadas_normales = buscaRevalidacionNormalTableAdapter.GetData(ALUMNO.clave_unica, nueva.clave, id_tipo_modalidad);
                         if (revalidadas_normales.Rows.Count > 0)
                         {
                             try
                             {
-                                nueva.clave_revalidada = (decimal)Convert.ToInt32(revalidadas_normales.Rows[0]["clave_materia_revalidacion_normal"].ToString());
+                                nueva.clave_revalidada = Convert.ToInt32(revalidadas_normales.Rows[0]["clave_materia_revalidacion_normal"].ToString());
                                 // A revalidation that points back to the same subject is ignored.
                                 if (nueva.clave_revalidada != nueva.clave)
                                 {
@@ -207,7 +207,7 @@ namespace AutorizacionDeExamenes_SIAA
                                     // "YA TIENE:" tells obtenDatosRevalidacion to keep the
                                     // revalidated key already set here instead of looking it up
                                     // again.
-                                    nueva.id_tipo_modalidad = "YA TIENE:REVALIDACION:" + "5"; //2, 5
+                                    nueva.id_tipo_modalidad = "YA TIENE:REVALIDACION:5"; //2, 5
                                 }
                             }
                             catch { nueva.clave_revalidada = 0; }
@@ -260,10 +260,6 @@ namespace AutorizacionDeExamenes_SIAA
         public string capturaNoDeRecibo(Materia materia)
         {
             string mensaje="";
-            // An exam type other than 3, 4 or 5 gets month 0.
-            decimal mes = materia.clave_tipo_examen == 3 ? CICLO_TITULOS.mes : materia.clave_tipo_examen == 4 ? CICLO_REGUS.mes :
-                        materia.clave_tipo_examen == 5 ? CICLO_PASANTIAS.mes : 0;
-            string Tipo_de_examen = TIPO_LISTA_MOSTRADA==0 ? "SIAA" : "Alumnos";
             mensaje = validaEstatusProfesor(materia);
             if (mensaje == "Bien")
             {
@@ -561,7 +557,7 @@ namespace AutorizacionDeExamenes_SIAA
                     else if (materia.id_tipo_modalidad == "5" || materia.id_tipo_modalidad == "6")
                     {
                         // An unreadable authorization type defaults to 1.
-                        try { materia.clave_tipo_autorizacion = (decimal)Convert.ToInt32(info["clave_tipo_autorizacion"].ToString()); }
+                        try { materia.clave_tipo_autorizacion = Convert.ToInt32(info["clave_tipo_autorizacion"].ToString()); }
                         catch { materia.clave_tipo_autorizacion = 1; }
                     }
                 }
@@ -584,17 +580,16 @@ namespace AutorizacionDeExamenes_SIAA
                     DataTable revalidadas_normales = buscaRevalidacionNormalTableAdapter.GetData(ALUMNO.clave_unica, materia.clave, Convert.ToInt32(materia.id_tipo_modalidad));
                     if (revalidadas_normales.Rows.Count > 0)
                     {
-                        try { materia.clave_revalidada = (decimal)Convert.ToInt32(revalidadas_normales.Rows[0]["clave_materia_revalidacion_normal"].ToString());
+                        try { materia.clave_revalidada = Convert.ToInt32(revalidadas_normales.Rows[0]["clave_materia_revalidacion_normal"].ToString());
                         materia.nombre_revalidada = revalidadas_normales.Rows[0]["nombre"].ToString();
                         omiteEstoModalidad = true;
                         }
                         catch { }
                     }
-                    else { }
                 }
                 if (omiteEstoModalidad == false)
                 {
-                    try { materia.clave_revalidada = (decimal)Convert.ToInt32(info["clave_materia_revalidacion_normal"].ToString());
+                    try { materia.clave_revalidada = Convert.ToInt32(info["clave_materia_revalidacion_normal"].ToString());
                     // The temporary key follows the revalidated key when it is unset (0) or equal
                     // to the subject's own key.
                     if (materia.clave == materia.clave_revalidada_temporal || materia.clave_revalidada_temporal == 0) materia.clave_revalidada_temporal = materia.clave_revalidada;
@@ -607,7 +602,7 @@ namespace AutorizacionDeExamenes_SIAA
                     }
                 }
             }
-            materia.sin_revalidacion = materia.clave_revalidada == materia.clave ? true : false;
+            materia.sin_revalidacion = materia.clave_revalidada == materia.clave;
             if (info["nombre_revalidada"].ToString() != "") materia.nombre_revalidada = info["nombre_revalidada"].ToString();
             // The revalidated plan is always the subject's own plan.
             materia.plan_estudios_revalidado = materia.plan_estudios;
@@ -627,7 +622,7 @@ namespace AutorizacionDeExamenes_SIAA
                 for (int i = 1; i < claves_materia.Length; i++)
                 {
 
-                    decimal clave_materia = (decimal)Convert.ToInt32(claves_materia[i]);
+                    decimal clave_materia = Convert.ToInt32(claves_materia[i]);
                     DataTable datos_materia_revalidada = buscaDatosMateriaRevalidadaTableAdapter.GetData(clave_materia);
                     string nombre_materia = datos_materia_revalidada.Rows.Count > 0 ? datos_materia_revalidada.Rows[0]["nombre"].ToString() : "";
 

@@ -40,15 +40,14 @@ namespace AutorizacionDeExamenes_SIAA
                 // A non-zero clave_fue_revalidada means the subject was credited from another key.
                 // The waiting-period lookup uses that key, because the failed attempt is recorded
                 // under it.
-                var clave = materiaCandidata.clave_fue_revalidada == (decimal) 0 ? materiaCandidata.clave_materia : materiaCandidata.clave_fue_revalidada;
+                var clave = materiaCandidata.clave_fue_revalidada == 0 ? materiaCandidata.clave_materia : materiaCandidata.clave_fue_revalidada;
 
                 var fechaUltimaReprobacion = buscaTiempoMinimoPresentoMateriaTableAdapter.GetData(ALUMNO.clave_unica, clave, ALUMNO.generacion, ALUMNO.clave_carrera, Convert.ToInt32(ALUMNO.clave_plan_estudios));
 
-                var cumpleDiasMinimos = false;
                 // With no earlier attempt on record, the subject passes the check. Otherwise at
                 // least 60 days must have passed since the last failed attempt. For example, 59
                 // days drops the subject and 60 keeps it.
-                cumpleDiasMinimos = fechaUltimaReprobacion.Rows.Count != 0 ? Convert.ToInt32(fechaUltimaReprobacion.Rows[0]["dias"].ToString()) >= 60 : true;
+                var cumpleDiasMinimos = fechaUltimaReprobacion.Rows.Count != 0 ? Convert.ToInt32(fechaUltimaReprobacion.Rows[0]["dias"].ToString()) >= 60 : true;
 
                 if (cumpleDiasMinimos)
                     materiasCandidatasFiltradas.Add(materiaCandidata);
@@ -498,7 +497,7 @@ namespace AutorizacionDeExamenes_SIAA
         private void cargaMaterias_RegDerPas_Presentadas(decimal tipo_examen)
         {
             string periodo = "", ciclo = "";
-            var mes = (decimal) 0;
+            decimal mes = 0;
 
             // Only types 4 (make-up) and 5 (internship right) pick a cycle. Any other type queries
             // with an empty cycle and period and month 0.
@@ -630,17 +629,14 @@ namespace AutorizacionDeExamenes_SIAA
 
                 var puedeTomarMateria = false;
 
-                var reprobadasFiltradasExt = "";
-                var reprobadasFiltradasExtReval = "";
-
                 // A subject qualifies for the degree extraordinary exam only when the grade list
                 // holds an 'ET' entry for it, either under its own key or as the transferred key.
-                reprobadasFiltradasExt = calificaciones.Select("ClaveMateria = " + clave_materia + " AND RegAdmFO = 'ET'").Length.ToString();
-                reprobadasFiltradasExtReval = calificaciones.Select("ClaveMateriaReval = " + clave_materia + " AND RegAdmFO = 'ET'").Length.ToString();
+                var reprobadasFiltradasExt = calificaciones.Select("ClaveMateria = " + clave_materia + " AND RegAdmFO = 'ET'").Length;
+                var reprobadasFiltradasExtReval = calificaciones.Select("ClaveMateriaReval = " + clave_materia + " AND RegAdmFO = 'ET'").Length;
 
-                if (int.Parse(reprobadasFiltradasExt) > 0)
+                if (reprobadasFiltradasExt > 0)
                     puedeTomarMateria = true;
-                else if (int.Parse(reprobadasFiltradasExtReval) > 0)
+                else if (reprobadasFiltradasExtReval > 0)
                     puedeTomarMateria = true;
 
                 if (puedeTomarMateria)

@@ -64,7 +64,7 @@ namespace AutorizacionDeExamenes_SIAA
                 // the delete-whole-group path. With N > 1 students, the group is kept and its
                 // count is set to N - 1.
                 int alumnos_inscritos = table.Rows.Count > 0 ? Convert.ToInt32(table.Rows[0]["alumnos_inscritos"].ToString()) : 1;
-                bool eliminarlo_todo = alumnos_inscritos == 1 ? true : false;
+                bool eliminarlo_todo = alumnos_inscritos == 1;
 
                 // Eliminar Alumno de la tabla Grupo
                 buscaYEliminaAlumnoTableAdapter.Elimina(ALUMNO.clave_unica, materia.no_recibo,
@@ -177,7 +177,6 @@ namespace AutorizacionDeExamenes_SIAA
             string mensaje = "";
             if (materia.clave_tipo_examen == 5)
             {
-                decimal clave_materia = materia.clave;
                 FormCargaPermiso forma = new FormCargaPermiso(CADENA_CONEXION, ALUMNO.clave_unica,
                                             CICLO_PASANTIAS.clave_ciclo_escolar, CICLO_PASANTIAS.periodo, CICLO_PASANTIAS.mes,
                                             7,
@@ -200,7 +199,6 @@ namespace AutorizacionDeExamenes_SIAA
             string mensaje = "";
             if (materia.clave_tipo_examen == 4)
             {
-                decimal clave_materia = materia.clave;
                 FormCargaPermiso forma = new FormCargaPermiso(CADENA_CONEXION, ALUMNO.clave_unica,
                                             CICLO_REGUS.clave_ciclo_escolar, CICLO_REGUS.periodo, CICLO_REGUS.mes,
                                             6,
@@ -278,10 +276,9 @@ namespace AutorizacionDeExamenes_SIAA
                 string recibo = materia.no_recibo;
                 decimal clave_materia = materia.clave;
 
-                decimal materia_revalidada = materia.clave;
                 // The permit is deleted before the receipt is moved. An exception after this point
                 // returns the generic error even though the permit is already gone.
-                inscripcionxConsejoTecnicoTableAdapter.EliminaPermiso(ALUMNO.clave_unica, materia_revalidada, clave_ciclo_escolar,
+                inscripcionxConsejoTecnicoTableAdapter.EliminaPermiso(ALUMNO.clave_unica, clave_materia, clave_ciclo_escolar,
                                                                 periodo, mes, tipo_permiso);
                 // Without a receipt, the method returns "Bien" as soon as the permit is deleted.
                 if (recibo != "")
@@ -407,7 +404,8 @@ namespace AutorizacionDeExamenes_SIAA
                         // same text now selects the type '2' subjects of the area that apply to
                         // pasantía. This relies on "<>" appearing exactly once in that query
                         // string.
-                        consulta = consulta.Replace("<>", "=");                        this.consultaDatos(ref pasantias, consulta, parametrosAlumno());
+                        consulta = consulta.Replace("<>", "=");
+                        this.consultaDatos(ref pasantias, consulta, parametrosAlumno());
                         for (int i = 0; i < pasantias.Rows.Count; i++)
                         {
                             decimal materia = Convert.ToInt32(pasantias.Rows[i]["clave_materia"].ToString());
@@ -890,7 +888,7 @@ namespace AutorizacionDeExamenes_SIAA
                     string nombre = printJob.Properties["Name"].Value.ToString();
                     // A Win32_PrintJob Name has the form "printer, job id", so the text before the
                     // first comma is the printer.
-                    string nombre_printer = nombre.Split(Convert.ToChar(","))[0];
+                    string nombre_printer = nombre.Split(',')[0];
                     string documento = printJob.Properties["Document"].Value.ToString();
                     // Returns true only for a job on the default printer whose document name
                     // contains "solicitud_examen". Any WMI failure or null property falls through

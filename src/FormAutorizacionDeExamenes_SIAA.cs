@@ -400,8 +400,7 @@ namespace AutorizacionDeExamenes_SIAA
                 //asigna parámetros del ciclo escolar y del periodo
                 string clave_c = "";
                 string per = "";
-                decimal mes;
-                mes = 0;
+                decimal mes = 0;
 
                 // The code "04" selects the titulos period and "03" below selects
                 // regularizaciones; the first row is expected to hold the current cycle, period
@@ -433,8 +432,7 @@ namespace AutorizacionDeExamenes_SIAA
 
                 string clave_c = "";
                 string per = "";
-                decimal mes;
-                mes = 0;
+                decimal mes = 0;
 
                 // Same lookup as for titulos, but the code "03" selects the regularizaciones
                 // period.

@@ -123,7 +123,7 @@ namespace AutorizacionDeExamenes_SIAA
 
             // Empty or blank input hides the list and skips the query; spaces are turned into '%'
             // before searching.
-            string Cadena = textBoxMateria.Text.ToString().Trim().Replace(' ', '%');
+            string Cadena = textBoxMateria.Text.Trim().Replace(' ', '%');
             if (Cadena == "")
             {
                 dataGridViewOpcionesBusqueda.Visible = false;
@@ -145,7 +145,7 @@ namespace AutorizacionDeExamenes_SIAA
                 if (TablaSugerencias.Rows.Count < MaximoRenglonesMostrar)
                     dataGridViewOpcionesBusqueda.Size = new Size(dataGridViewOpcionesBusqueda.Size.Width, TablaSugerencias.Rows.Count * 23);
                 else
-                    dataGridViewOpcionesBusqueda.Size = new Size(dataGridViewOpcionesBusqueda.Size.Width, (23) * MaximoRenglonesMostrar);
+                    dataGridViewOpcionesBusqueda.Size = new Size(dataGridViewOpcionesBusqueda.Size.Width, 23 * MaximoRenglonesMostrar);
 
                 try
                 {
@@ -157,8 +157,7 @@ namespace AutorizacionDeExamenes_SIAA
 
                 for (int renglon = 0; renglon < TablaSugerencias.Rows.Count; renglon++)
                 {
-                    string busqueda = "";
-                    busqueda = TablaSugerencias.Rows[renglon]["apellido_paterno"].ToString() + " " +
+                    string busqueda = TablaSugerencias.Rows[renglon]["apellido_paterno"].ToString() + " " +
                                 TablaSugerencias.Rows[renglon]["apellido_materno"].ToString() +  " " +
                                 TablaSugerencias.Rows[renglon]["nombre"].ToString();
                     string rpe = TablaSugerencias.Rows[renglon]["rpe_profesor"].ToString();
@@ -167,7 +166,7 @@ namespace AutorizacionDeExamenes_SIAA
 
                     // Rows were cleared above, so the row index matches the table index.
                     dataGridViewOpcionesBusqueda.Rows[renglon].Cells[0].Value = busqueda;
-                    dataGridViewOpcionesBusqueda.Rows[renglon].Cells[1].Value = rpe.ToString();
+                    dataGridViewOpcionesBusqueda.Rows[renglon].Cells[1].Value = rpe;
                 }
             }
             else
@@ -317,7 +316,7 @@ namespace AutorizacionDeExamenes_SIAA
                         // Reads the number between the parentheses of the "NAME (RPE)" text. For
                         // example, "PEREZ LOPEZ JUAN (1234)" splits into "PEREZ LOPEZ JUAN ",
                         // "1234" and "", so index 1 gives 1234.
-                        decimal numero_empleado = Convert.ToInt32(textBoxProfesorAsignado.Text.ToString().Split('(', ')')[1]);
+                        decimal numero_empleado = Convert.ToInt32(textBoxProfesorAsignado.Text.Split('(', ')')[1]);
                         // Type 6 is saved as 8 when the chosen professor is not the one passed in.
                         // The field itself is changed, so it stays 8 for any later click in this
                         // dialog.
