@@ -399,9 +399,9 @@ namespace AutorizacionDeExamenes_SIAA
                     // Revisar id_tipo_modalidad para hacer el traspaso a la tabla RevalidacionesTemporales, ó insertarlo o actualizarlo.
                     if (materia.id_tipo_modalidad == "6")
                     {
-                        DataTable egr=revalidacionesTemporalesTableAdapter.GetData(ALUMNO.clave_unica, clave_ciclo_escolar, periodo, clave_materia_aux,
+                        DataTable revalidacion_temporal=revalidacionesTemporalesTableAdapter.GetData(ALUMNO.clave_unica, clave_ciclo_escolar, periodo, clave_materia_aux,
                                 ALUMNO.clave_carrera, Convert.ToInt32(ALUMNO.clave_plan_estudios), ALUMNO.generacion,materia.clave_revalidada_temporal.ToString());
-                        if(egr.Rows.Count < 1) revalidacionesTemporalesTableAdapter.InsertarPermisoParaPresentarExamen(ALUMNO.clave_unica, materia.clave_revalidada_temporal, clave_ciclo_escolar, periodo,
+                        if(revalidacion_temporal.Rows.Count < 1) revalidacionesTemporalesTableAdapter.InsertarPermisoParaPresentarExamen(ALUMNO.clave_unica, materia.clave_revalidada_temporal, clave_ciclo_escolar, periodo,
                                 clave_materia_aux, materia.clave_tipo_autorizacion, ALUMNO.clave_carrera,
                                 Convert.ToInt32(ALUMNO.clave_plan_estudios), ALUMNO.generacion);
                         else revalidacionesTemporalesTableAdapter.ActualizaTipoAutorizacion(materia.clave_tipo_autorizacion, ALUMNO.clave_unica, clave_ciclo_escolar, periodo,
@@ -412,8 +412,8 @@ namespace AutorizacionDeExamenes_SIAA
                     {
                         // Modality 2 is inserted only when absent; an existing row is left
                         // unchanged.
-                        DataTable egr=permisoDeMateriaCondicionadaTableAdapter.GetData( clave_ciclo_escolar, clave_materia_aux, ALUMNO.clave_unica, periodo, ALUMNO.clave_carrera, Convert.ToInt32(ALUMNO.clave_plan_estudios), ALUMNO.generacion);
-                        if (egr.Rows.Count < 1) permisoDeMateriaCondicionadaTableAdapter.Insertar(ALUMNO.clave_unica, clave_materia_aux, clave_ciclo_escolar, periodo, materia.clave_tipo_autorizacion, mes,
+                        DataTable permiso_condicionada=permisoDeMateriaCondicionadaTableAdapter.GetData( clave_ciclo_escolar, clave_materia_aux, ALUMNO.clave_unica, periodo, ALUMNO.clave_carrera, Convert.ToInt32(ALUMNO.clave_plan_estudios), ALUMNO.generacion);
+                        if (permiso_condicionada.Rows.Count < 1) permisoDeMateriaCondicionadaTableAdapter.Insertar(ALUMNO.clave_unica, clave_materia_aux, clave_ciclo_escolar, periodo, materia.clave_tipo_autorizacion, mes,
                                     ALUMNO.clave_carrera, Convert.ToInt32(ALUMNO.clave_plan_estudios), ALUMNO.generacion);
                     }
                     DataTable grupo = buscaGrupoTableAdapter.GetData(clave_ciclo_escolar, periodo, mes, materia.rpe_profesor, clave_materia_aux,clave_carrera_grupo, materia.clave_tipo_examen, clave_grupo);
@@ -470,19 +470,19 @@ namespace AutorizacionDeExamenes_SIAA
 
         private string validaModificacion(decimal clave_materia, string clave_grupo, Materia materia, string clave_ciclo_escolar,string periodo,decimal mes)
         {
-            DataTable egr = buscaYEliminaGrupoTableAdapter.GetData(materia.rpe_profesor, clave_materia, clave_grupo, clave_ciclo_escolar, periodo, mes, materia.clave_tipo_examen);
+            DataTable grupo = buscaYEliminaGrupoTableAdapter.GetData(materia.rpe_profesor, clave_materia, clave_grupo, clave_ciclo_escolar, periodo, mes, materia.clave_tipo_examen);
             // A non-empty orden_pago locks the group against any change.
-            if (egr.Rows.Count > 0) if (egr.Rows[0]["orden_pago"].ToString() != "") return "ERROR: Los datos de esta materia no se pueden modificar porque la orden de pago al profesor ya fue emitida";
+            if (grupo.Rows.Count > 0) if (grupo.Rows[0]["orden_pago"].ToString() != "") return "ERROR: Los datos de esta materia no se pueden modificar porque la orden de pago al profesor ya fue emitida";
             return "Bien";
         }
 
-        private string buscaGrupoDeLaCarrera(DataTable grupos,string alumo_clave_carrera)
+        private string buscaGrupoDeLaCarrera(DataTable grupos,string alumno_clave_carrera)
         {
            for (int i = 0; i < grupos.Rows.Count; i++)
            {
                // This returns "group,count", for example "003,5", for the first group in the
                // student's career, or "-1" when there is none.
-               if (grupos.Rows[i]["clave_carrera_grupo"].ToString() == alumo_clave_carrera) return grupos.Rows[i]["clave_grupo"].ToString() + "," + grupos.Rows[i]["alumnos_inscritos"].ToString();
+               if (grupos.Rows[i]["clave_carrera_grupo"].ToString() == alumno_clave_carrera) return grupos.Rows[i]["clave_grupo"].ToString() + "," + grupos.Rows[i]["alumnos_inscritos"].ToString();
            }
             return "-1";
         }
@@ -542,8 +542,8 @@ namespace AutorizacionDeExamenes_SIAA
                             if(materia.permiso==TipoPermiso.RegularizacionExtraordinario || materia.permiso ==TipoPermiso.RegularizacionExtraordinario_CambioSinodal)
                             {
                                 //Buscamos la modalidad en la tabla AlumnosRegularizacionesExtraordinario recibe --=(clave_unica, clave_materia
-                                DataTable egr = encuentraModalidad_RegExtraTableAdapter.GetData(ALUMNO.clave_unica, materia.clave);
-                                if (egr.Rows.Count > 0) materia.id_tipo_modalidad = egr.Rows[0]["id_tipo_modalidad"].ToString();
+                                DataTable modalidad = encuentraModalidad_RegExtraTableAdapter.GetData(ALUMNO.clave_unica, materia.clave);
+                                if (modalidad.Rows.Count > 0) materia.id_tipo_modalidad = modalidad.Rows[0]["id_tipo_modalidad"].ToString();
                                 else materia.id_tipo_modalidad = "4";
                             }
                             else materia.id_tipo_modalidad = "4"; //Ninguno
@@ -664,10 +664,10 @@ namespace AutorizacionDeExamenes_SIAA
                     if (alumno.Rows.Count > 0)
                     {
                         string clave_grupo=alumno.Rows[0]["clave_grupo"].ToString();
-                        DataTable egr = buscaYEliminaGrupoTableAdapter.GetData(materia.rpe_profesor, materia.clave, clave_grupo, clave_ciclo_escolar, periodo, mes, materia.clave_tipo_examen);
+                        DataTable grupo = buscaYEliminaGrupoTableAdapter.GetData(materia.rpe_profesor, materia.clave, clave_grupo, clave_ciclo_escolar, periodo, mes, materia.clave_tipo_examen);
                         // A payment order already issued to the professor blocks removal, just as
                         // it blocks changes.
-                        if (egr.Rows.Count > 0) if (egr.Rows[0]["orden_pago"].ToString() != "") return "ERROR: Los datos de esta materia no se pueden modificar porque la orden de pago al profesor ya fue emitida";
+                        if (grupo.Rows.Count > 0) if (grupo.Rows[0]["orden_pago"].ToString() != "") return "ERROR: Los datos de esta materia no se pueden modificar porque la orden de pago al profesor ya fue emitida";
                     }
                 
                 try

@@ -660,7 +660,7 @@ namespace AutorizacionDeExamenes_SIAA
         /// cannot be parsed, or when the revalidated key equals the original. A non-zero result
         /// always means a different subject.
         /// </summary>
-        private decimal obtenClaveMateriaYsiFueRavalidada(decimal clave_materia, string id_tipo_modalidad)
+        private decimal obtenClaveMateriaYsiFueRevalidada(decimal clave_materia, string id_tipo_modalidad)
         {
             decimal clave_revalidadas = 0;
 

@@ -21,7 +21,7 @@ namespace AutorizacionDeExamenes_SIAA
 
                 if (buscaSiYaPasoLaMateriaTableAdapter.GetData(ALUMNO.clave_unica, clave_materia, Convert.ToInt32(ALUMNO.clave_plan_estudios), ALUMNO.clave_carrera, ALUMNO.generacion).Rows.Count == 0)
                 {
-                    var clave_fue_revalidada = obtenClaveMateriaYsiFueRavalidada(clave_materia, materiasReprobadas.Rows[i]["id_tipo_modalidad"].ToString());
+                    var clave_fue_revalidada = obtenClaveMateriaYsiFueRevalidada(clave_materia, materiasReprobadas.Rows[i]["id_tipo_modalidad"].ToString());
 
                     var materiaCandidata = new MateriasCandidatas
                     {
@@ -56,7 +56,7 @@ namespace AutorizacionDeExamenes_SIAA
             materiasCandidatas.Clear();
 
             // Obtener las materias de regularización que se quieren inscribir en ciclo actual
-            var materiasCandidatasInscritasActual = new ArrayList();
+            var materiasCandidatasNoInscritasActual = new ArrayList();
             var materiasInscritasPorAlumno = inscritasActualesTodasTableAdapter.GetData(CICLO_REGUS.clave_ciclo_escolar, CICLO_REGUS.periodo, ALUMNO.clave_unica);
 
             // This is a set of subject keys the student already has enrolled in the current
@@ -76,32 +76,31 @@ namespace AutorizacionDeExamenes_SIAA
 
                 var clave_materia = materiaCandidata.clave_materia;
 
-                // Despite the name, true here means the subject is already enrolled this cycle,
-                // and such subjects are left out.
-                var puedeInscribirRega = materiasCandidatasActuales.ContainsKey(clave_materia);
+                // Subjects already enrolled this cycle are left out.
+                var yaInscritaEnElCiclo = materiasCandidatasActuales.ContainsKey(clave_materia);
 
-                if (!puedeInscribirRega)
-                    materiasCandidatasInscritasActual.Add(materiaCandidata);
+                if (!yaInscritaEnElCiclo)
+                    materiasCandidatasNoInscritasActual.Add(materiaCandidata);
             }
 
-            var materiasCandidatasAntes20EneroFiltradas = new ArrayList();
-            for (var i = 0; i < materiasCandidatasInscritasActual.Count; i++)
+            var materiasCandidatasConLetraExtra = new ArrayList();
+            for (var i = 0; i < materiasCandidatasNoInscritasActual.Count; i++)
             {
-                var materiaCandidata = (MateriasCandidatas) materiasCandidatasInscritasActual[i];
+                var materiaCandidata = (MateriasCandidatas) materiasCandidatasNoInscritasActual[i];
 
                 // Rows[0] is read without checking, so the count query must always return a row.
                 // Once the student reaches CTE_N_MAX_REGUS_POR_MATERIA make-up attempts for this
                 // subject, it is marked "E" and offered as an extraordinary exam instead.
                 materiaCandidata.letra_extra = Convert.ToInt32(buscaNumerodeRegularizacionesPresentadosPorMateriaTableAdapter.GetData(ALUMNO.clave_unica, materiaCandidata.clave_materia, Convert.ToInt32(ALUMNO.clave_plan_estudios), ALUMNO.clave_carrera, ALUMNO.generacion).Rows[0]["numero_regularizaciones"].ToString()) < CTE_N_MAX_REGUS_POR_MATERIA ? "" : "E";
 
-                materiasCandidatasAntes20EneroFiltradas.Add(materiaCandidata);
+                materiasCandidatasConLetraExtra.Add(materiaCandidata);
             }
-            materiasCandidatasInscritasActual.Clear();
+            materiasCandidatasNoInscritasActual.Clear();
 
             // Optener los datos de las materias (clave, nombre, maestro, calf, fecha acta, si es materia común etc.)
-            for (var j = 0; j < materiasCandidatasAntes20EneroFiltradas.Count; j++)
+            for (var j = 0; j < materiasCandidatasConLetraExtra.Count; j++)
             {
-                var materiaCandidata = (MateriasCandidatas) materiasCandidatasAntes20EneroFiltradas[j];
+                var materiaCandidata = (MateriasCandidatas) materiasCandidatasConLetraExtra[j];
 
                 var materias = datosDeLaMateriaTableAdapter.GetData(ALUMNO.clave_unica, materiaCandidata.clave_materia);
 
@@ -264,10 +263,10 @@ namespace AutorizacionDeExamenes_SIAA
                 }
             } // Fin del "for" J
 
-            materiasCandidatasAntes20EneroFiltradas.Clear();
+            materiasCandidatasConLetraExtra.Clear();
         }
 
-        private string obtenPlanDeEstudios(string clave_matria, string clave_ciclo_escolar, string periodo)
+        private string obtenPlanDeEstudios(string clave_materia, string clave_ciclo_escolar, string periodo)
         {
             // Obtener los planes estudios de la materia a revisar
             var sql = " SELECT    clave_plan_estudios" +
@@ -276,7 +275,7 @@ namespace AutorizacionDeExamenes_SIAA
                       "(clave_carrera = @clave_carrera) ";
             var planesEstudios = new DataTable();
             consultaDatosConParametros(ref planesEstudios, sql,
-                new SqlParameter("@clave_materia", clave_matria),
+                new SqlParameter("@clave_materia", clave_materia),
                 new SqlParameter("@clave_carrera", ALUMNO.clave_carrera));
 
             // Obtener los planes de estudio más recientes en que se inscribió la materia (entre periodos)
@@ -299,7 +298,7 @@ namespace AutorizacionDeExamenes_SIAA
                 " ORDER BY    ciclo_periodo DESC, cve_plan_estudios DESC ";
             var materiasPlanesEstudios = new DataTable();
             consultaDatosConParametros(ref materiasPlanesEstudios, sqlSegundo,
-                new SqlParameter("@clave_materia", clave_matria),
+                new SqlParameter("@clave_materia", clave_materia),
                 new SqlParameter("@clave_ciclo_escolar", clave_ciclo_escolar),
                 new SqlParameter("@clave_carrera", ALUMNO.clave_carrera),
                 new SqlParameter("@clave_unica", ALUMNO.clave_unica),
@@ -336,7 +335,7 @@ namespace AutorizacionDeExamenes_SIAA
                 " ORDER BY  n DESC, cve_plan_estudios DESC ";
             var materiasPlanesEstudiosTercero = new DataTable();
             consultaDatosConParametros(ref materiasPlanesEstudiosTercero, sqlTercero,
-                new SqlParameter("@clave_materia", clave_matria),
+                new SqlParameter("@clave_materia", clave_materia),
                 new SqlParameter("@clave_ciclo_escolar", clave_ciclo_escolar),
                 new SqlParameter("@periodo", periodoMasReciente),
                 new SqlParameter("@clave_carrera", ALUMNO.clave_carrera));

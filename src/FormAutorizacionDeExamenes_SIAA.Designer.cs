@@ -18,7 +18,7 @@ namespace AutorizacionDeExamenes_SIAA
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle6 = new System.Windows.Forms.DataGridViewCellStyle();
             this.dataGridViewExamenes = new System.Windows.Forms.DataGridView();
             this.num = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.noo_materia = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.nom_materia = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.nom_profesor = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.no_recibo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.label1 = new System.Windows.Forms.Label();
@@ -212,7 +212,7 @@ namespace AutorizacionDeExamenes_SIAA
             this.dataGridViewExamenes.ColumnHeadersVisible = false;
             this.dataGridViewExamenes.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.num,
-            this.noo_materia,
+            this.nom_materia,
             this.nom_profesor,
             this.no_recibo});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
@@ -251,7 +251,7 @@ namespace AutorizacionDeExamenes_SIAA
             this.num.Name = "num";
             this.num.ReadOnly = true;
             // 
-            // noo_materia
+            // nom_materia
             // 
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(139)))), ((int)(((byte)(180)))), ((int)(((byte)(232)))));
@@ -260,11 +260,11 @@ namespace AutorizacionDeExamenes_SIAA
             dataGridViewCellStyle4.SelectionBackColor = System.Drawing.Color.LightSkyBlue;
             dataGridViewCellStyle4.SelectionForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle4.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            this.noo_materia.DefaultCellStyle = dataGridViewCellStyle4;
-            this.noo_materia.HeaderText = "Materia";
-            this.noo_materia.Name = "noo_materia";
-            this.noo_materia.ReadOnly = true;
-            this.noo_materia.Width = 475;
+            this.nom_materia.DefaultCellStyle = dataGridViewCellStyle4;
+            this.nom_materia.HeaderText = "Materia";
+            this.nom_materia.Name = "nom_materia";
+            this.nom_materia.ReadOnly = true;
+            this.nom_materia.Width = 475;
             // 
             // nom_profesor
             // 

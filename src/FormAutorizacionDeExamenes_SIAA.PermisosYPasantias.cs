@@ -142,10 +142,10 @@ namespace AutorizacionDeExamenes_SIAA
                 decimal tipo_permiso = materia.clave_tipo_examen == 3 ? 4 : 5;
                 // When sin_revalidacion is set, the permit is stored against clave_revalidada
                 // rather than clave.
-                decimal clave_materia_FormPermisoExamExtra = materia.sin_revalidacion ? materia.clave_revalidada : materia.clave;
+                decimal clave_materia_permiso = materia.sin_revalidacion ? materia.clave_revalidada : materia.clave;
 
                 FormCargaPermiso forma = new FormCargaPermiso(CADENA_CONEXION, ALUMNO.clave_unica,
-                                            clave_ciclo_escolar, periodo, mes, tipo_permiso, clave_materia_FormPermisoExamExtra, materia.rpe_profesor,
+                                            clave_ciclo_escolar, periodo, mes, tipo_permiso, clave_materia_permiso, materia.rpe_profesor,
                                             materia.nombre_profesor, ALUMNO.clave_carrera, ALUMNO.clave_plan_estudios, ALUMNO.generacion);
                 forma.ShowDialog();
                 mensaje = forma.RESPUESTA_PERMISO;
@@ -157,7 +157,7 @@ namespace AutorizacionDeExamenes_SIAA
                     // With a receipt, the re-registration result replaces RESPUESTA_PERMISO as the
                     // returned message. Any exception there returns "", which is not "Bien".
                     if (numero_recibo != "")
-                        mensaje = darDeAltaRegistros(actualiza_Tiulos(clave_materia, materia.clave_tipo_examen), numero_recibo);
+                        mensaje = darDeAltaRegistros(recargaMateria(clave_materia, materia.clave_tipo_examen), numero_recibo);
                 }
                 catch
                 {
@@ -217,7 +217,7 @@ namespace AutorizacionDeExamenes_SIAA
         /// derechos de pasantía) before searching. When no entry matches, the result is a new
         /// empty Materia.
         /// </summary>
-        Materia actualiza_Tiulos(decimal clave_materia, decimal clave_tipo_examen)
+        Materia recargaMateria(decimal clave_materia, decimal clave_tipo_examen)
         {
             Materia materia = new Materia();
             if (clave_tipo_examen == 3) cargaTitulos();
@@ -285,7 +285,7 @@ namespace AutorizacionDeExamenes_SIAA
                 {
                     mensaje = darDeBajaRegistro(materia);
                     if (mensaje == "Bien")
-                        mensaje = darDeAltaRegistros(actualiza_Tiulos(clave_materia, materia.clave_tipo_examen), recibo);
+                        mensaje = darDeAltaRegistros(recargaMateria(clave_materia, materia.clave_tipo_examen), recibo);
                 }
             }
             catch
@@ -544,23 +544,23 @@ namespace AutorizacionDeExamenes_SIAA
                             {
                                 // The starting value is overwritten by Regresa_Clave_Materia. Only
                                 // the two listed TipoExisteMateria results continue.
-                                Int16 clave_materia_nuevavt = 1;
+                                Int16 tipo_existe_materia = 1;
                                 ExisteMateriaPlanEstudios.FExistePlanEstudios existeMateria = new ExisteMateriaPlanEstudios.FExistePlanEstudios(CADENA_CONEXION, ALUMNO.clave_unica.ToString(), clave_materia,
                                                                                ALUMNO.clave_carrera, Convert.ToInt16(ALUMNO.clave_plan_estudios), CICLO_PASANTIAS.clave_ciclo_escolar,
                                                                                CICLO_PASANTIAS.periodo, "L", (Int16)(TipoPermiso.DerechoPasantia));
-                                existeMateria.Regresa_Clave_Materia(ref clave_materia_nuevavt);
-                                if (clave_materia_nuevavt == (Int16)TipoExisteMateria.MateriaOptativaEquivalente ||
-                                    clave_materia_nuevavt == (Int16)TipoExisteMateria.MateriaRevalidadaPool)
+                                existeMateria.Regresa_Clave_Materia(ref tipo_existe_materia);
+                                if (tipo_existe_materia == (Int16)TipoExisteMateria.MateriaOptativaEquivalente ||
+                                    tipo_existe_materia == (Int16)TipoExisteMateria.MateriaRevalidadaPool)
                                 {
 
-                                    DataTable permiso_sagch = checaPermisos_DerechoPasantiaTableAdapter.GetData(ALUMNO.clave_unica,
+                                    DataTable permisos_derecho_pasantia = checaPermisos_DerechoPasantiaTableAdapter.GetData(ALUMNO.clave_unica,
                                                                                                                 Convert.ToInt32(clave_materia),
                                                                                                                 CICLO_PASANTIAS.clave_ciclo_escolar,
                                                                                                                 CICLO_PASANTIAS.periodo,
                                                                                                                 CICLO_PASANTIAS.mes);
                                     // Subjects that already have a pasantía permit in this cycle
                                     // are not offered again.
-                                    if (permiso_sagch.Rows.Count == 0)
+                                    if (permisos_derecho_pasantia.Rows.Count == 0)
                                     {
                                         // Checa que la materia no se haya revalidado en el cálculo de créditos optativos de pasantía
                                         bool materia_revalidada = false;

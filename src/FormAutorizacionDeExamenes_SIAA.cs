@@ -68,7 +68,7 @@ namespace AutorizacionDeExamenes_SIAA
         private Label label4;
         private PictureBox pictureBox1;
         private DataGridViewTextBoxColumn num;
-        private DataGridViewTextBoxColumn noo_materia;
+        private DataGridViewTextBoxColumn nom_materia;
         private DataGridViewTextBoxColumn nom_profesor;
         private DataGridViewTextBoxColumn no_recibo;
         private Label labelTitulos;

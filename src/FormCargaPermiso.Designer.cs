@@ -336,7 +336,7 @@ namespace AutorizacionDeExamenes_SIAA
             this.Name = "FormCargaPermiso";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = " ";
-            this.Load += new System.EventHandler(this.FormCambioSinodal_Load);
+            this.Load += new System.EventHandler(this.FormCargaPermiso_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewAutoridades)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewOpcionesBusqueda)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.escolarDataSet)).EndInit();

@@ -66,7 +66,7 @@ namespace AutorizacionDeExamenes_SIAA
             autoridades_SecretariosTableAdapter.Connection.ConnectionString = cadena_conexion;
         }
 
-        private void FormCambioSinodal_Load(object sender, EventArgs e)
+        private void FormCargaPermiso_Load(object sender, EventArgs e)
         {
             cargaAutoridades();
             // Other types keep the designer title "CAMBIO DE SINODAL".
@@ -243,19 +243,19 @@ namespace AutorizacionDeExamenes_SIAA
         {
             // A new style is built on each call and applied to column 0 of every row. White on
             // blue is used while the list has focus, black on light blue otherwise.
-            DataGridViewCellStyle Color = new DataGridViewCellStyle();
+            DataGridViewCellStyle estilo = new DataGridViewCellStyle();
             if (activacion)
             {
-                Color.SelectionForeColor = System.Drawing.Color.White;
-                Color.SelectionBackColor = System.Drawing.Color.RoyalBlue;
+                estilo.SelectionForeColor = Color.White;
+                estilo.SelectionBackColor = Color.RoyalBlue;
             }
             else
             {
-                Color.SelectionForeColor = System.Drawing.Color.Black;
-                Color.SelectionBackColor = System.Drawing.Color.LightSteelBlue;
+                estilo.SelectionForeColor = Color.Black;
+                estilo.SelectionBackColor = Color.LightSteelBlue;
             }
             for (int renglon = 0; renglon < dataGridViewOpcionesBusqueda.Rows.Count; renglon++)
-                dataGridViewOpcionesBusqueda.Rows[renglon].Cells[0].Style = Color;
+                dataGridViewOpcionesBusqueda.Rows[renglon].Cells[0].Style = estilo;
         }
 
         private void dataGridViewOpcionesBusqueda_KeyDown(object sender, KeyEventArgs e)
