@@ -52,11 +52,7 @@ namespace AutorizacionDeExamenes_SIAA
             public bool materia_comun_revalidada;
             public string plan_estudios_revalidado;
             public string info_mas_materias_revalidadas;
-            /// <summary>
-            /// The field name reads as the opposite of this meaning: true means the subject is, or
-            /// may be, credited through transfer.
-            /// </summary>
-            public Boolean sin_revalidacion; /*0 No esta revalidada, 1 Si esta revalidada o puede estar revalidada*/
+            public Boolean sin_revalidacion; /*1 No esta revalidada, 0 Si esta revalidada o puede estar revalidada*/
             /// <summary>
             /// This stays separate from clave_revalidada because a temporary transfer can cover a
             /// subject the student has not yet taken.

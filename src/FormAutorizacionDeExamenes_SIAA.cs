@@ -149,10 +149,6 @@ namespace AutorizacionDeExamenes_SIAA
         public ArrayList MATERIAS_REGULARIZACIONES = new ArrayList();//arreglo de todas las materias de la lista de examenes de regularización
         public ArrayList MATERIAS_DERECHOS_PASANTIA = new ArrayList();
         
-        /// <summary>
-        /// Starts at 0 and is not set anywhere in this code, so it has to be assigned before it can
-        /// act as a limit.
-        /// </summary>
         private int CTE_N_EXA_REGUS_MAX = 0;//constante que indica el número máximo de exámenes de regularización a los cuales se pueden inscribir los alumnos por cada periodo por ciclo
         private int CTE_N_MAX_REGUS_POR_MATERIA = 0;
         public string MENSAJE_ERROR = "";//mensajes de error
